@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class New_HuoDong : MonoBehaviour {
+
+    public void HuoDong()
+    {
+        // Does nothing unless IsCharge is set.
+        if (Player.GetInstance().IsCharge == false)
+        {
+            return;
+        }
+        Umeng.Analytics.Event("999");
+        // Calls OpenActivity on the current Android activity through the Unity player class.
+        using (AndroidJavaClass C1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        {
+            using (AndroidJavaObject C2 = C1.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                C2.Call("OpenActivity");
+            }
+        }
+    }
+}
