@@ -76,7 +76,7 @@ Scene.Add<New_HuoDong>().HuoDong();
 /// </summary>
 public static class Scene
 {
-    public static readonly string[] CarIds = { "1", "2", "3" };
+    static readonly string[] CarIds = { "1", "2", "3" };
 
     // An empty scene, the player as a saved game holds them, the car prefabs, the race screens, and
     // the track with its rule TRule, start position and four AI slots. Awake runs at the first frame.
@@ -179,11 +179,11 @@ public static class Scene
         for (int frame = 0; frame < seconds * 20; frame++) Host.RunFrame(0.05f);
     }
 
-    // The sprite names, button sprites and hidden widgets of a panel.
+    // The sprite names, hidden sprites and button sprites of a panel.
     public static string Describe(MonoBehaviour panel)
     {
-        return string.Join(", ", panel.GetType().GetFields().Select(field => field.GetValue(panel)).Select(widget =>
-            widget is UISprite sprite && sprite.transform.localScale.x == 0f ? sprite.gameObject.name + " hidden"
-            : widget is UISprite shown ? shown.spriteName : widget is UIButton button ? button.normalSprite : null).Where(text => text != null));
+        return string.Join(", ", panel.GetComponentsInChildren<UISprite>()
+            .Select(sprite => sprite.transform.localScale.x == 0f ? sprite.gameObject.name + " hidden" : sprite.spriteName)
+            .Concat(panel.GetComponentsInChildren<UIButton>().Select(button => button.normalSprite)).Where(text => text != null));
     }
 }

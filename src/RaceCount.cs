@@ -76,9 +76,7 @@ public class RaceCount : MonoBehaviour {
     public void SortByRanking(ArrayList list_)
     {
         TrackManager track_ = GetComponent<TrackManager>();
-        ArrayList cars_ = new ArrayList(track_.GetAICars());
-        cars_.Insert(0, track_._PlayerCar.transform);
-        list_.AddRange(cars_.Cast<Transform>().OrderByDescending(Distance).ToList());
+        list_.AddRange(track_.GetAICars().Cast<Transform>().Prepend(track_._PlayerCar.transform).OrderByDescending(Distance).ToList());
     }
 
     float Distance(Transform car_)
