@@ -1,7 +1,6 @@
 // The start: plays the engine's and the scene's part for the game's scripts, then runs each job once
 // and prints what the scripts computed.
 using System;
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
