@@ -11,11 +11,11 @@ public class New_HuoDong : MonoBehaviour {
         }
         Umeng.Analytics.Event("999");
         // Calls OpenActivity on the current Android activity through the Unity player class.
-        using (AndroidJavaClass C1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject C2 = C1.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                C2.Call("OpenActivity");
+                currentActivity.Call("OpenActivity");
             }
         }
     }

@@ -235,22 +235,22 @@ public class TrackManager : MonoBehaviour {
         {
             // Type 0 records stage stars; types 1 and 2 drop the first four challenge entries, and
             // type 1 replaces the reward with a flat 500 per star.
-            int depolt = temp_player.GetLeiXing();
-             if (depolt == 0) 
+            int raceType = temp_player.GetLeiXing();
+             if (raceType == 0) 
              {                                  
               
                 Player.GetInstance().SetGuanka_Xing(_starNumber);
                 temp_player.SetRW_GKS_NUM();
                
              }
-             else if (depolt == 1)
+             else if (raceType == 1)
              {
                  _starGold = 500 * _starNumber;
                  _winGold = _starGold;
                  // RemoveRange needs at least four entries in the list.
                  Player.GetInstance().PlayerChallenge_CarArray.RemoveRange(0, 4);
              }
-             else if( depolt == 2 ) 
+             else if( raceType == 2 ) 
              {
                  Player.GetInstance().PlayerChallenge_CarArray.RemoveRange(0, 4);
              }
