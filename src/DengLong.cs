@@ -1,10 +1,8 @@
 using UnityEngine;
-using System.Collections.Generic;
 using I2.Loc;
 
 public class DengLong : Gizmoses {
     public UIPanel mianfei;
-    private static Dictionary<string, int> bt;
 
     void OnTriggerEnter(Collider colliderInfo)
     {
