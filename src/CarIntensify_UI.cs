@@ -28,7 +28,7 @@ public class CarIntensify_UI : MonoBehaviour {
         // Hides the panel by moving it far off screen rather than deactivating it.
         panel.transform.localPosition = new Vector3(0f, 12000f, 0f);
         // Zero scale hides the button.
-        button.transform.localScale = new Vector3(0f, 0f, 0f);
+        button.transform.localScale = Vector3.zero;
         Player player = Player.GetInstance();
         // Only the exact string "false" picks the "_1" sprite variants; any other value, including
         // null, picks the plain ones.

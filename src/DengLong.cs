@@ -19,7 +19,7 @@ public class DengLong : Gizmoses {
         Destroy(this.gameObject);
         // Moving the panel to the local origin is what brings it into view; it stays active and is
         // only repositioned.
-        mianfei.transform.localPosition = new Vector3(0, 0, 0);
+        mianfei.transform.localPosition = Vector3.zero;
         // Pausing at zero time scale halts time-scaled motion until some other code restores it.
         Time.timeScale=0;
 

@@ -22,7 +22,7 @@ public class DiTuXuanZhe_UI : MonoBehaviour {
     {
         // The panel is parked far off screen instead of being disabled.
         panel.transform.localPosition = new Vector3(0f, 12000f, 0f);
-        button.transform.localScale = new Vector3(0f, 0f, 0f);
+        button.transform.localScale = Vector3.zero;
         Player player = Player.GetInstance();
         // Any value other than the exact string "false" selects the plain sprite names.
         if (player.isshow == "false")

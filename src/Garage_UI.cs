@@ -30,7 +30,7 @@ public class Garage_UI : MonoBehaviour {
     {
         // The panel is parked far off screen instead of being disabled.
         panel.transform.localPosition = new Vector3(0f, 12000f, 0f);
-        button.transform.localScale = new Vector3(0f, 0f, 0f);
+        button.transform.localScale = Vector3.zero;
         Player player = Player.GetInstance();
         Player.GetInstance().LB_num = 1;
         if (player.isshow == "false")
@@ -42,7 +42,7 @@ public class Garage_UI : MonoBehaviour {
             gold_29.spriteName = "libao_29_1";
             // In the "false" state the second pack-29 sprite is hidden by zero scale; otherwise it
             // is shown at full size.
-            gold_29_2.transform.localScale = new Vector3(0f, 0f, 0f);
+            gold_29_2.transform.localScale = Vector3.zero;
             libao_29_1.spriteName = "libao_29_1";
             libao_29_2.spriteName = "libao_29_1";
             libao_10.spriteName = "libao_10_1";
@@ -54,7 +54,7 @@ public class Garage_UI : MonoBehaviour {
             gold_3.spriteName = "qian_3";
             gold_4.spriteName = "qian_4";
             gold_29.spriteName = "libao_29";
-            gold_29_2.transform.localScale = new Vector3(1f, 1f, 1f);
+            gold_29_2.transform.localScale = Vector3.one;
             libao_29_1.spriteName = "libao_29";
             libao_29_2.spriteName = "libao_29";
             libao_10.spriteName = "libao_10";

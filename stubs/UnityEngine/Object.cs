@@ -163,7 +163,7 @@ namespace UnityEngine
         private Transform parent_;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Vector3 localScale = new Vector3(1f, 1f, 1f);
+        public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent
