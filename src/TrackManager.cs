@@ -50,7 +50,7 @@ public class TrackManager : MonoBehaviour {
     }
     // Use this for initialization
     void Start () {
-        _raceUI = FindObjectOfType((typeof(RaceUI))) as RaceUI;
+        _raceUI = FindObjectOfType(typeof(RaceUI)) as RaceUI;
 
         // Looked up by type name, so the concrete rule subclass on this object decides how stars
         // are counted.
